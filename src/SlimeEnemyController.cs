@@ -57,12 +57,11 @@ public class SlimeEnemyController : MonoBehaviour {
             }
         }
 
-        // Facing follows the previous frame's velocity, since velocity.x is set further down.
-        if (facingRight && (velocity.x < 0)) {
+        if (facingRight && (direction < 0)) {
             Flip();
         }
 
-        else if (!facingRight && (velocity.x > 0)) {
+        else if (!facingRight && (direction > 0)) {
             Flip();
         }
 

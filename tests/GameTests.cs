@@ -37,10 +37,14 @@ public class GameTests {
     }
 
     [Fact]
-    public void SlimeFallsLandsAndChasesThePlayer() {
+    public void SlimeLandsAndChasesThePlayerFacingIt() {
         for (int frame = 1; frame < 6; frame++) {
             Engine.Frame(.1f);
         }
-        Assert.Equal(new Vector3(3, .5f), GameObject.Find("Slime").transform.position);
+        GameObject slime = GameObject.Find("Slime");
+        Assert.Equal(new Vector3(3, .5f), slime.transform.position);
+        GameObject.Find("Player").transform.position = new Vector3(9, 0);
+        Engine.Frame(.1f);
+        Assert.Equal(-1, slime.transform.localScale.x);
     }
 }
