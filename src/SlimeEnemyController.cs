@@ -80,7 +80,7 @@ public class SlimeEnemyController : MonoBehaviour {
             velocity.y = -maxYSpeed;
         }
 
-        if(Mathf.Abs(dif)<minXDif && velocity.x==0)
+        if(Mathf.Abs(dif)<minXDif && controller.collisions.below)
         {
             velocity.y += jumpVelocity;
         }

@@ -37,12 +37,12 @@ public class GameTests {
     }
 
     [Fact]
-    public void SlimeLandsAndChasesThePlayerFacingIt() {
-        for (int frame = 1; frame < 6; frame++) {
+    public void SlimeLandsJumpsAndChasesThePlayerFacingIt() {
+        for (int frame = 1; frame < 4; frame++) {
             Engine.Frame(.1f);
         }
         GameObject slime = GameObject.Find("Slime");
-        Assert.Equal(new Vector3(3, .5f), slime.transform.position);
+        Assert.Equal(new Vector3(4, .9f), slime.transform.position);
         GameObject.Find("Player").transform.position = new Vector3(9, 0);
         Engine.Frame(.1f);
         Assert.Equal(-1, slime.transform.localScale.x);
